@@ -11,7 +11,7 @@ namespace wcftransceiver
         /// </summary>
         public void init()
             {
-            factory = new System.ServiceModel.ChannelFactory<ISampleService>();
+            factory = new System.ServiceModel.ChannelFactory<ISampleService>(new System.ServiceModel.NetTcpBinding());
             factory.Endpoint.Binding = new System.ServiceModel.NetTcpBinding();
             factory.Endpoint.Address = new System.ServiceModel.EndpointAddress(URL);
             factory.Endpoint.Contract.ContractType = typeof(ISampleService);
