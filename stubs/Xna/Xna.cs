@@ -95,15 +95,17 @@ namespace Microsoft.Xna.Framework.Audio
         public void Play()
             {
             string path = Environment.GetEnvironmentVariable("XNA_SPEAKER");
-            while (queue.Count > 0)
+            if (path != null && queue.Count > 0)
                 {
-                byte[] buffer = queue.Dequeue();
-                if (path == null) continue;
                 using (var output = new FileStream(path, FileMode.Append, FileAccess.Write))
                     {
-                    output.Write(buffer, 0, buffer.Length);
+                    foreach (byte[] buffer in queue)
+                        {
+                        output.Write(buffer, 0, buffer.Length);
+                        }
                     }
                 }
+            queue.Clear();
             }
         }
     }
