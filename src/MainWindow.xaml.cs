@@ -25,6 +25,8 @@ namespace wcftransceiver
             InitializeComponent();
             }
 
+        private server host = new server();
+
         private delegate void ClientDelegate(string address, string port);
         private void Button_Click_1(object sender, RoutedEventArgs e)
             {
@@ -37,7 +39,6 @@ namespace wcftransceiver
 
             if (radiobutton_server.IsChecked == true)
                 {
-                server host = new server();
                 host.address = address;
                 host.port = port;
 

@@ -4,13 +4,17 @@ namespace wcftransceiver
     {
     public class server : node
         {
+        private System.ServiceModel.ServiceHost host = null;
+
         /// <summary>
-        /// The host is not kept in a field. Open starts listening on URL and returns.
+        /// Aborts the host that an earlier call opened, which frees its address at once. Open
+        /// starts listening on URL and returns.
         /// </summary>
         public void hoststart()
             {
+            if (host != null) host.Abort();
             System.ServiceModel.Channels.Binding host_bind = new System.ServiceModel.NetTcpBinding();
-            System.ServiceModel.ServiceHost host = new System.ServiceModel.ServiceHost(typeof(SampleService));
+            host = new System.ServiceModel.ServiceHost(typeof(SampleService));
             host.AddServiceEndpoint(typeof(ISampleService), host_bind, URL);
             host.Open();
             }

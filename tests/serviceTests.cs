@@ -35,6 +35,8 @@ namespace wcftransceiver.tests
             File.Delete(speaker);
             Environment.SetEnvironmentVariable("XNA_SPEAKER", speaker);
             server host = startHost();
+            // A second Start on the same window aborts the first host and listens again.
+            host.hoststart();
 
             var sender = new client();
             sender.port = host.port;
