@@ -51,8 +51,19 @@ namespace wcftransceiver
                      sendwave(a, b);
                  };
 
-                // Runs on a pool thread so the endless send loop does not block the UI.
-                clientdelegate.BeginInvoke(address, port, null, null);
+                // Runs on a pool thread so the endless send loop does not block the UI. EndInvoke
+                // rethrows what stopped the loop, so the user sees why sending ended.
+                clientdelegate.BeginInvoke(address, port, result =>
+                    {
+                    try
+                        {
+                        clientdelegate.EndInvoke(result);
+                        }
+                    catch (Exception ex)
+                        {
+                        MessageBox.Show(ex.Message);
+                        }
+                    }, null);
                 }
             }
 
@@ -77,8 +88,8 @@ namespace wcftransceiver
                 // XNA needs this pump for microphone buffers outside a game loop.
                 FrameworkDispatcher.Update();
                 Microphone.Default.Start();
-                Microphone.Default.GetData(data);
-                clicnt.Send(data);
+                int count = Microphone.Default.GetData(data);
+                if (count > 0) clicnt.Send(data.Take(count).ToArray());
                 Thread.Sleep(100);
                 }
             }
