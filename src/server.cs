@@ -13,9 +13,8 @@ namespace wcftransceiver
         public void hoststart()
             {
             if (host != null) host.Abort();
-            System.ServiceModel.Channels.Binding host_bind = new System.ServiceModel.NetTcpBinding();
             host = new System.ServiceModel.ServiceHost(typeof(SampleService));
-            host.AddServiceEndpoint(typeof(ISampleService), host_bind, URL);
+            host.AddServiceEndpoint(typeof(ISampleService), new System.ServiceModel.NetTcpBinding(), URL);
             host.Open();
             }
         }
