@@ -73,10 +73,10 @@ namespace wcftransceiver
 
             if (mic == null) return;
 
-            var clicnt = new client();
-            clicnt.address = address;
-            clicnt.port = port;
-            clicnt.init();
+            var transmitter = new client();
+            transmitter.address = address;
+            transmitter.port = port;
+            transmitter.init();
 
             // Holds 0.1 seconds of microphone audio, matching the 100 ms sleep below, so roughly
             // one clip is sent per interval.
@@ -89,7 +89,7 @@ namespace wcftransceiver
                 FrameworkDispatcher.Update();
                 Microphone.Default.Start();
                 int count = Microphone.Default.GetData(data);
-                if (count > 0) clicnt.Send(data.Take(count).ToArray());
+                if (count > 0) transmitter.Send(data.Take(count).ToArray());
                 Thread.Sleep(100);
                 }
             }
