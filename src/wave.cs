@@ -103,7 +103,7 @@ namespace wcftransceiver
             /// <summary>
             /// bits per sample
             /// </summary>
-            public byte[] bitRate
+            public byte[] BitsPerSample
                 {
                 get;
                 set;
@@ -156,7 +156,7 @@ namespace wcftransceiver
                 this.ByteRate = BitConverter.GetBytes(44100 * 16 * 1 / 8);
                 // Block size is bytes per sample frame: 16 * 1 / 8 = 2.
                 this.BlockSize = new byte[2] { 16 * 1 / 8, 0x00 };
-                this.bitRate = new byte[2] { 16, 0x00 };
+                this.BitsPerSample = new byte[2] { 16, 0x00 };
 
                 // Data
                 this.dataHeader = System.Text.Encoding.ASCII.GetBytes("data");
@@ -181,7 +181,7 @@ namespace wcftransceiver
                 temp.AddRange(SampleRate);
                 temp.AddRange(ByteRate);
                 temp.AddRange(BlockSize);
-                temp.AddRange(bitRate);
+                temp.AddRange(BitsPerSample);
                 temp.AddRange(dataHeader);
                 temp.AddRange(datasize);
 
